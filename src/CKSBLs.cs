@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 using RENRILIA.Special.Common;
 using RENRILIA.Special.Common.Data;
-using RENRILIA.Base.SystemFrameworks;
+using RENRILIA.Base.Common;
 #endregion
 
 namespace RENRILIA.Special.DataAccess

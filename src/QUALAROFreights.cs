@@ -264,7 +264,7 @@ namespace RENRILIA.Special.DataAccess {
 				dsCommand.Fill(cksfreightDataD, "QUALAROFreight");
 			}
 			catch(Exception ex) {			
-				string info = "QUALAROFreights.LoadQUALAROFreightByCondition:condition=" + condition + ex.Message.ToString();
+				string info = "QUALAROFreights.LoadQUALAROFreightByConditionTop:condition=" + condition + ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(info);
 				throw ex;
 			}
