@@ -365,9 +365,8 @@ namespace SqlServerStandIn
 					case 0x22:
 						w.Write((byte)0x22);
 						w.Write(int.MaxValue);
-						w.Write((byte)1);
-						w.Write((ushort)column.Key.Length);
-						w.Write(Encoding.Unicode.GetBytes(column.Key));
+						// The table name, in no parts.
+						w.Write((byte)0);
 						break;
 					default:
 						w.Write((byte)0xE7);
