@@ -26,7 +26,8 @@ namespace SqlServerStandIn
 	}
 
 	/// <summary>
-	/// What one statement gave back: a row set (Columns not null) or a row count.
+	/// What one statement gave back: a row set (Columns not null, each with its declared type,
+	/// and the values as SQLite keeps them) or a row count.
 	/// </summary>
 	public class StatementResult
 	{
@@ -181,28 +182,12 @@ namespace SqlServerStandIn
 				{
 					object[] row = new object[reader.FieldCount];
 					for (int i = 0; i < reader.FieldCount; i++)
-						row[i] = ToColumnType(reader.GetValue(i), result.Columns[i].Value);
+						row[i] = reader.GetValue(i);
 					result.Rows.Add(row);
 				}
 				result.Count = result.Rows.Count;
 			}
 			return result;
-		}
-
-		/// <summary>
-		/// SQLite keeps values by storage class; the client gets them typed as the column is declared.
-		/// </summary>
-		private static object ToColumnType(object value, string type)
-		{
-			if (value == DBNull.Value || type == "image")
-				return value;
-			if (type.EndsWith("datetime"))
-				return DateTime.Parse((string)value, CultureInfo.InvariantCulture);
-			if (type.StartsWith("decimal"))
-				return Convert.ToDecimal(value, CultureInfo.InvariantCulture);
-			if (type == "bit")
-				return Convert.ToInt64(value, CultureInfo.InvariantCulture) != 0;
-			return Convert.ToString(value, CultureInfo.InvariantCulture);
 		}
 
 		public void Dispose()

@@ -5,6 +5,7 @@ using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -344,20 +345,27 @@ namespace SqlServerStandIn
 
 		private static void WriteRows(BinaryWriter w, StatementResult result)
 		{
+			byte[] kinds = new byte[result.Columns.Count];
+			byte[] precisions = new byte[result.Columns.Count];
+			byte[] scales = new byte[result.Columns.Count];
 			w.Write((byte)0x81);
 			w.Write((ushort)result.Columns.Count);
-			foreach (KeyValuePair<string, string> column in result.Columns)
+			for (int i = 0; i < kinds.Length; i++)
 			{
+				string type = result.Columns[i].Value;
 				w.Write(0);
 				w.Write((ushort)0x0009);
-				Match size = Regex.Match(column.Value, @"\((\d+)(?:,\s*(\d+))?\)");
-				switch (Kind(column.Value))
+				Match size = Regex.Match(type, @"\((\d+)(?:,\s*(\d+))?\)");
+				kinds[i] = type.EndsWith("datetime") ? (byte)0x6F : type.StartsWith("decimal") ? (byte)0x6A : type == "bit" ? (byte)0x68 : type == "image" ? (byte)0x22 : (byte)0xE7;
+				switch (kinds[i])
 				{
 					case 0x6F:
 						w.Write(new byte[] { 0x6F, 8 });
 						break;
 					case 0x6A:
-						w.Write(new byte[] { 0x6A, 17, byte.Parse(size.Groups[1].Value), byte.Parse(size.Groups[2].Value) });
+						precisions[i] = byte.Parse(size.Groups[1].Value);
+						scales[i] = byte.Parse(size.Groups[2].Value);
+						w.Write(new byte[] { 0x6A, 17, precisions[i], scales[i] });
 						break;
 					case 0x68:
 						w.Write(new byte[] { 0x68, 1 });
@@ -374,74 +382,51 @@ namespace SqlServerStandIn
 						w.Write(Collation);
 						break;
 				}
-				WriteBVarChar(w, column.Key);
+				WriteBVarChar(w, result.Columns[i].Key);
 			}
 
 			foreach (object[] row in result.Rows)
 			{
 				w.Write((byte)0xD1);
 				for (int i = 0; i < row.Length; i++)
-					WriteValue(w, Kind(result.Columns[i].Value), result.Columns[i].Value, row[i]);
+					WriteValue(w, kinds[i], precisions[i], scales[i], row[i]);
 			}
 		}
 
-		private static byte Kind(string type)
+		/// <summary>
+		/// Writes a value that SQLite keeps by storage class as the column's declared type.
+		/// </summary>
+		private static void WriteValue(BinaryWriter w, byte kind, byte precision, byte scale, object value)
 		{
-			if (type.EndsWith("datetime"))
-				return 0x6F;
-			if (type.StartsWith("decimal"))
-				return 0x6A;
-			if (type == "bit")
-				return 0x68;
-			if (type == "image")
-				return 0x22;
-			return 0xE7;
-		}
+			if (value == DBNull.Value)
+			{
+				if (kind == 0xE7)
+					w.Write((ushort)0xFFFF);
+				else
+					w.Write((byte)0);
+				return;
+			}
 
-		private static void WriteValue(BinaryWriter w, byte kind, string type, object value)
-		{
-			bool isNull = value == DBNull.Value;
 			switch (kind)
 			{
 				case 0x6F:
-					if (isNull)
-					{
-						w.Write((byte)0);
-						break;
-					}
-					DateTime date = (DateTime)value;
+					DateTime date = DateTime.Parse((string)value, CultureInfo.InvariantCulture);
 					w.Write((byte)8);
 					w.Write((date.Date - BaseDate).Days);
 					w.Write((uint)Math.Round(date.TimeOfDay.TotalMilliseconds * 3 / 10));
 					break;
 				case 0x6A:
-					if (isNull)
-					{
-						w.Write((byte)0);
-						break;
-					}
-					Match size = Regex.Match(type, @"\((\d+),\s*(\d+)\)");
-					SqlDecimal number = SqlDecimal.ConvertToPrecScale((decimal)value, int.Parse(size.Groups[1].Value), int.Parse(size.Groups[2].Value));
+					SqlDecimal number = SqlDecimal.ConvertToPrecScale(Convert.ToDecimal(value, CultureInfo.InvariantCulture), precision, scale);
 					w.Write((byte)17);
 					w.Write((byte)(number.IsPositive ? 1 : 0));
 					foreach (int part in number.Data)
 						w.Write(part);
 					break;
 				case 0x68:
-					if (isNull)
-					{
-						w.Write((byte)0);
-						break;
-					}
 					w.Write((byte)1);
-					w.Write((bool)value);
+					w.Write(Convert.ToInt64(value, CultureInfo.InvariantCulture) != 0);
 					break;
 				case 0x22:
-					if (isNull)
-					{
-						w.Write((byte)0);
-						break;
-					}
 					byte[] bytes = (byte[])value;
 					w.Write((byte)16);
 					w.Write(new byte[16 + 8]);
@@ -449,12 +434,7 @@ namespace SqlServerStandIn
 					w.Write(bytes);
 					break;
 				default:
-					if (isNull)
-					{
-						w.Write((ushort)0xFFFF);
-						break;
-					}
-					byte[] text = Encoding.Unicode.GetBytes((string)value);
+					byte[] text = Encoding.Unicode.GetBytes(Convert.ToString(value, CultureInfo.InvariantCulture));
 					w.Write((ushort)text.Length);
 					w.Write(text);
 					break;
