@@ -35,12 +35,7 @@ namespace Example
 					tx.Commit();
 				}
 				Print("after the commit", bills.LoadTruckBillByTruckBillID("TB-EX-2"));
-			}
 
-			// The save commands stay on the caller's connection after a save in its transaction,
-			// so the next save on its own connection takes a new instance.
-			using (TruckBills bills = new TruckBills())
-			{
 				TruckBillData gone = bills.LoadTruckBillByTruckBillID("TB-EX-1");
 				gone.Tables["TruckBill"].Rows[0].Delete();
 				Console.WriteLine("deleted: " + bills.UpdateTruckBill(gone));

@@ -313,8 +313,10 @@ namespace RENRILIA.Special.DataAccess
 			{
 				throw new ObjectDisposedException( GetType().FullName );
 			}
-			// Connection and Transaction stay set on the cached commands after this call returns,
-			// so a later call through the other overload reuses them.
+			// The cached commands go back to their own connections, outside tx, once the save is done.
+			SqlConnection insertConnection = GetInsertCommand().Connection;
+			SqlConnection updateConnection = GetUpdateCommand().Connection;
+			SqlConnection deleteConnection = GetDeleteCommand().Connection;
 			dsCommand.InsertCommand = GetInsertCommand();
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
@@ -333,6 +335,15 @@ namespace RENRILIA.Special.DataAccess
 				string errMessage = "CKSBLs:UpdateCKSBL:" + ex.Message.ToString();
 				EventLogHelper.LogFailureAudit( errMessage );
 				throw ex;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Connection = insertConnection;
+				dsCommand.UpdateCommand.Connection = updateConnection;
+				dsCommand.DeleteCommand.Connection = deleteConnection;
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
 			}
 				return true;
 		}

@@ -322,6 +322,10 @@ namespace RENRILIA.Special.DataAccess {
 				throw new ObjectDisposedException(GetType().FullName) ;
 			}
 
+			// The cached commands go back to their own connections, outside tx, once the save is done.
+			SqlConnection insertConnection = GetInsertCommand().Connection;
+			SqlConnection updateConnection = GetUpdateCommand().Connection;
+			SqlConnection deleteConnection = GetDeleteCommand().Connection;
 			dsCommand.InsertCommand = GetInsertCommand();
 			dsCommand.InsertCommand.Connection = conn ;
 				
@@ -342,6 +346,14 @@ namespace RENRILIA.Special.DataAccess {
 				string info = "QUALAROFreights:UpdateQUALAROFreight:"+ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(info);
 				throw ex;
+			}
+			finally {
+				dsCommand.InsertCommand.Connection = insertConnection;
+				dsCommand.UpdateCommand.Connection = updateConnection;
+				dsCommand.DeleteCommand.Connection = deleteConnection;
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
 			}
 			return true;
 		}

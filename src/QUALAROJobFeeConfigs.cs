@@ -326,9 +326,11 @@ namespace RENRILIA.Special.DataAccess
 				throw new ObjectDisposedException(GetType().FullName); 
 			} 
 
+			// The cached commands go back to their own connections, outside tx, once the save is done.
+			SqlConnection insertConnection = GetInsertCommand().Connection;
+			SqlConnection updateConnection = GetUpdateCommand().Connection;
+			SqlConnection deleteConnection = GetDeleteCommand().Connection;
 			dsCommand.InsertCommand = GetInsertCommand(); 
-			// The connection is set on the cached commands and stays there, so a later save
-			// without tx still uses the caller's connection.
 			dsCommand.InsertCommand.Connection = conn; 
 			dsCommand.UpdateCommand = GetUpdateCommand(); 
 			dsCommand.UpdateCommand.Connection = conn; 
@@ -352,6 +354,15 @@ namespace RENRILIA.Special.DataAccess
 				EventLogHelper.LogFailureAudit(strLogInfo); 
 				throw ex; 
 			} 
+			finally
+			{
+				dsCommand.InsertCommand.Connection = insertConnection;
+				dsCommand.UpdateCommand.Connection = updateConnection;
+				dsCommand.DeleteCommand.Connection = deleteConnection;
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
+			}
 			return true; 
 		} 
 	#endregion 

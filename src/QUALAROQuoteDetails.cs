@@ -383,10 +383,11 @@ namespace RENRILIA.Special.DataAccess
 				throw new ObjectDisposedException(GetType().FullName);
 			}
 
+			// The cached commands go back to their own connections, outside tx, once the save is done.
+			SqlConnection insertConnection = GetInsertCommand().Connection;
+			SqlConnection updateConnection = GetUpdateCommand().Connection;
+			SqlConnection deleteConnection = GetDeleteCommand().Connection;
 			dsCommand.InsertCommand = GetInsertCommand();
-			// The connection and transaction are stored on the cached command objects and stay
-			// there for later calls on this instance. The parameterless overload does not reset
-			// them.
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -409,6 +410,15 @@ namespace RENRILIA.Special.DataAccess
 				string strLogDesc = "QUALAROQuoteDetails:UpdateQUALAROQuoteDetail:" + e.Message.ToString();
 				RENRILIA.Base.Common.EventLogHelper.LogFailureAudit(strLogDesc);
 				throw(e);
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Connection = insertConnection;
+				dsCommand.UpdateCommand.Connection = updateConnection;
+				dsCommand.DeleteCommand.Connection = deleteConnection;
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
 			}
             // Always true once Update returns without throwing. Row errors are not checked here,
             // and commit or rollback is left to the caller who owns tx.

@@ -264,6 +264,10 @@ namespace RENRILIA.Special.DataAccess
 			{
 				throw new ObjectDisposedException(GetType().FullName); 
 			}
+			// The cached commands go back to their own connections, outside tx, once the save is done.
+			SqlConnection insertConnection = GetInsertCommand().Connection;
+			SqlConnection updateConnection = GetUpdateCommand().Connection;
+			SqlConnection deleteConnection = GetDeleteCommand().Connection;
 			dsCommand.InsertCommand = GetInsertCommand();
 			dsCommand.InsertCommand.Connection=conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
@@ -282,6 +286,15 @@ namespace RENRILIA.Special.DataAccess
 				string strLogInfo="QUALAROQuoteDiscounts:UpdateQUALAROQuoteDiscount:"+ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(strLogInfo);
 				throw ex;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Connection = insertConnection;
+				dsCommand.UpdateCommand.Connection = updateConnection;
+				dsCommand.DeleteCommand.Connection = deleteConnection;
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
 			}
 			return true;
 		}

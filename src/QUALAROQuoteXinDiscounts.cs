@@ -324,8 +324,7 @@ namespace RENRILIA.Special.DataAccess
 
 		/// <summary>
 		/// For saving together with other work. The caller supplies an open conn and a tx begun on
-		/// it, and commits or rolls back. The three cached commands remain pointed at conn for
-		/// later calls on this object.
+		/// it, and commits or rolls back.
 		/// </summary>
 		public bool UpdateQUALAROQuoteXinDiscount(DataSet cksquotexindiscountData, SqlTransaction tx, SqlConnection conn) 
 		{	
@@ -334,6 +333,10 @@ namespace RENRILIA.Special.DataAccess
 				throw new ObjectDisposedException( GetType().FullName );
 			}
 
+			// The cached commands go back to their own connections, outside tx, once the save is done.
+			SqlConnection insertConnection = GetInsertCommand().Connection;
+			SqlConnection updateConnection = GetUpdateCommand().Connection;
+			SqlConnection deleteConnection = GetDeleteCommand().Connection;
 			dsCommand.InsertCommand		= GetInsertCommand();
 			dsCommand.InsertCommand.Connection=conn;
 			dsCommand.UpdateCommand		= GetUpdateCommand();
@@ -356,6 +359,15 @@ namespace RENRILIA.Special.DataAccess
 				string strTemp = "QUALAROQuoteXinDiscounts:UpdateQUALAROQuoteXinDiscount:" + e.Message.ToString();
 				EventLogHelper.LogFailureAudit(strTemp);
 				throw(e);
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Connection = insertConnection;
+				dsCommand.UpdateCommand.Connection = updateConnection;
+				dsCommand.DeleteCommand.Connection = deleteConnection;
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
 			}
 
 			// Rows are left in their changed state. The caller accepts them after committing, or

@@ -498,6 +498,10 @@ namespace RENRILIA.Special.DataAccess
                 throw new ObjectDisposedException(GetType().FullName);
             }
 
+            // The cached commands go back to their own connections, outside tx, once the save is done.
+            SqlConnection insertConnection = GetInsertCommand().Connection;
+            SqlConnection updateConnection = GetUpdateCommand().Connection;
+            SqlConnection deleteConnection = GetDeleteCommand().Connection;
             dsCommand.InsertCommand = GetInsertCommand();
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = GetUpdateCommand();
@@ -516,6 +520,15 @@ namespace RENRILIA.Special.DataAccess
                 string s = "QUALAROQuotes:UpdateQUALAROQuote:" + e.Message.ToString();
                 EventLogHelper.LogFailureAudit(s);
                 throw e;
+            }
+            finally
+            {
+                dsCommand.InsertCommand.Connection = insertConnection;
+                dsCommand.UpdateCommand.Connection = updateConnection;
+                dsCommand.DeleteCommand.Connection = deleteConnection;
+                dsCommand.InsertCommand.Transaction = null;
+                dsCommand.UpdateCommand.Transaction = null;
+                dsCommand.DeleteCommand.Transaction = null;
             }
 
             return true;

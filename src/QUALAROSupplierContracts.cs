@@ -275,8 +275,7 @@ namespace RENRILIA.Special.DataAccess
 		}
 
 		/// <summary>
-		/// The caller owns conn and tx. conn must be open and tx must have been started on it. The
-		/// cached commands stay bound to conn after this call returns.
+		/// The caller owns conn and tx. conn must be open and tx must have been started on it.
 		/// </summary>
 		public bool UpdateQUALAROSupplierContract(DataSet ckssuppliercontractData, SqlTransaction tx, SqlConnection conn) 
 		{	
@@ -285,6 +284,10 @@ namespace RENRILIA.Special.DataAccess
 				throw new ObjectDisposedException( GetType().FullName );
 			}
 
+			// The cached commands go back to their own connections, outside tx, once the save is done.
+			SqlConnection insertConnection = GetInsertCommand().Connection;
+			SqlConnection updateConnection = GetUpdateCommand().Connection;
+			SqlConnection deleteConnection = GetDeleteCommand().Connection;
 			dsCommand.InsertCommand		= GetInsertCommand();
 			dsCommand.InsertCommand.Connection=conn;
 			dsCommand.UpdateCommand		= GetUpdateCommand();
@@ -305,6 +308,15 @@ namespace RENRILIA.Special.DataAccess
 				string strTemp = "QUALAROSupplierContracts:UpdateQUALAROSupplierContract:" + e.Message.ToString();
 				EventLogHelper.LogFailureAudit(strTemp);
 				throw(e);
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Connection = insertConnection;
+				dsCommand.UpdateCommand.Connection = updateConnection;
+				dsCommand.DeleteCommand.Connection = deleteConnection;
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
 			}
 
 			// Changes are not accepted here. The caller commits or rolls back tx and decides when

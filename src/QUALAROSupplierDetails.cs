@@ -289,6 +289,10 @@ namespace RENRILIA.Special.DataAccess
 				throw new ObjectDisposedException(this.GetType().FullName);
 			}
 
+			// The cached commands go back to their own connections, outside tx, once the save is done.
+			SqlConnection insertConnection = GetInsertCommand().Connection;
+			SqlConnection updateConnection = GetUpdateCommand().Connection;
+			SqlConnection deleteConnection = GetDeleteCommand().Connection;
 			dsCommand.InsertCommand = GetInsertCommand();
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
@@ -309,6 +313,15 @@ namespace RENRILIA.Special.DataAccess
 				string exceptionString = "QUALAROSupplierDetails:UpdateQUALAROSupplierDetail:" + err.Message.ToString();
 				EventLogHelper.LogFailureAudit(exceptionString);
 				throw err;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Connection = insertConnection;
+				dsCommand.UpdateCommand.Connection = updateConnection;
+				dsCommand.DeleteCommand.Connection = deleteConnection;
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
 			}
 			return true;
 		}

@@ -293,6 +293,10 @@ namespace RENRILIA.Special.DataAccess
 				throw new ObjectDisposedException(GetType().FullName); 
 			} 
 
+			// The cached commands go back to their own connections, outside tx, once the save is done.
+			SqlConnection insertConnection = GetInsertCommand().Connection;
+			SqlConnection updateConnection = GetUpdateCommand().Connection;
+			SqlConnection deleteConnection = GetDeleteCommand().Connection;
 			dsCommand.InsertCommand = GetInsertCommand(); 
 			dsCommand.InsertCommand.Connection = conn; 
 			dsCommand.UpdateCommand = GetUpdateCommand(); 
@@ -315,6 +319,15 @@ namespace RENRILIA.Special.DataAccess
 				EventLogHelper.LogFailureAudit(strLogInfo); 
 				throw ex; 
 			} 
+			finally
+			{
+				dsCommand.InsertCommand.Connection = insertConnection;
+				dsCommand.UpdateCommand.Connection = updateConnection;
+				dsCommand.DeleteCommand.Connection = deleteConnection;
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
+			}
 			// This overload always returns true on success and does not call AcceptChanges, so the
 			// rows stay pending until the caller accepts them, for example after the commit.
 			return true; 

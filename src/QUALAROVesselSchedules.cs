@@ -284,6 +284,10 @@ namespace RENRILIA.Special.DataAccess
                 throw new ObjectDisposedException(GetType().FullName);
             }
 
+            // The cached commands go back to their own connections, outside tx, once the save is done.
+            SqlConnection insertConnection = GetInsertCommand().Connection;
+            SqlConnection updateConnection = GetUpdateCommand().Connection;
+            SqlConnection deleteConnection = GetDeleteCommand().Connection;
             //连接数据库
             this.dsCommand.InsertCommand = GetInsertCommand();
             this.dsCommand.InsertCommand.Connection = conn;
@@ -307,6 +311,15 @@ namespace RENRILIA.Special.DataAccess
                 string msg = "QUALAROVesselSchedules:UpdateQUALAROVesselSchedule:" + ex.Message.ToString();
                 EventLogHelper.LogFailureAudit(msg);
                 throw ex;
+            }
+            finally
+            {
+                this.dsCommand.InsertCommand.Connection = insertConnection;
+                this.dsCommand.UpdateCommand.Connection = updateConnection;
+                this.dsCommand.DeleteCommand.Connection = deleteConnection;
+                this.dsCommand.InsertCommand.Transaction = null;
+                this.dsCommand.UpdateCommand.Transaction = null;
+                this.dsCommand.DeleteCommand.Transaction = null;
             }
             return true;
         }

@@ -449,6 +449,10 @@ namespace RENRILIA.Special.DataAccess
 				throw new ObjectDisposedException(GetType().FullName);
 			}
 
+			// The cached commands go back to their own connections, outside tx, once the save is done.
+			SqlConnection insertConnection = GetInsertCommand().Connection;
+			SqlConnection updateConnection = GetUpdateCommand().Connection;
+			SqlConnection deleteConnection = GetDeleteCommand().Connection;
 			dsCommand.InsertCommand = GetInsertCommand();
 			dsCommand.InsertCommand.Connection = conn;
 
@@ -472,6 +476,15 @@ namespace RENRILIA.Special.DataAccess
 					+ e.Message.ToString();
 				EventLogHelper.LogFailureAudit(errMsg);
 				throw e;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Connection = insertConnection;
+				dsCommand.UpdateCommand.Connection = updateConnection;
+				dsCommand.DeleteCommand.Connection = deleteConnection;
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
 			}
 
 			return true;

@@ -85,25 +85,31 @@ namespace RENRILIA.Special.DataAccess.Tests
 		public void SaveInCallersTransaction(string name)
 		{
 			Access a = Access.All[name];
-			string[] keys = Access.NewKeys(3);
+			string[] keys = Access.NewKeys(4);
 
 			using (IDisposable c = a.Create())
-			using (SqlConnection conn = new SqlConnection(GConfiguration.ConnectionString))
 			{
-				conn.Open();
-				SqlTransaction tx = conn.BeginTransaction();
-				Assert.True(a.UpdateInTransaction(c, a.NewRows(keys[0], keys[1]), tx, conn));
-				tx.Commit();
+				using (SqlConnection conn = new SqlConnection(GConfiguration.ConnectionString))
+				{
+					conn.Open();
+					SqlTransaction tx = conn.BeginTransaction();
+					Assert.True(a.UpdateInTransaction(c, a.NewRows(keys[0], keys[1]), tx, conn));
+					tx.Commit();
 
-				tx = conn.BeginTransaction();
-				Assert.True(a.UpdateInTransaction(c, a.NewRows(keys[2]), tx, conn));
-				tx.Rollback();
+					tx = conn.BeginTransaction();
+					Assert.True(a.UpdateInTransaction(c, a.NewRows(keys[2]), tx, conn));
+					tx.Rollback();
+				}
+
+				// The same instance saves on its own connection once the caller's is gone.
+				Assert.True(a.Update(c, a.NewRows(keys[3])));
 			}
 
 			DataTable now = a.Load(keys);
-			Assert.Equal(2, now.Rows.Count);
+			Assert.Equal(3, now.Rows.Count);
 			Access.AssertValues(a.Find(now, keys[0]), 1);
 			Access.AssertValues(a.Find(now, keys[1]), 2);
+			Access.AssertValues(a.Find(now, keys[3]), 1);
 		}
 
 		[Theory]
