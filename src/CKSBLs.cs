@@ -52,12 +52,11 @@ namespace RENRILIA.Special.DataAccess
 		public void Dispose()
 		{
 			Dispose( true );
-			GC.SuppressFinalize( true );
+			GC.SuppressFinalize( this );
 		}
 		
 		/// <summary>
-		/// Only the select command's connection is disposed here; the insert, update and delete
-		/// commands each opened their own connection, and those are not released by this method.
+		/// Disposes the adapter and every cached command with the connection it opened.
 		/// </summary>
 		protected virtual void Dispose( bool disposing )
 		{
@@ -71,6 +70,15 @@ namespace RENRILIA.Special.DataAccess
 					if( dsCommand.SelectCommand.Connection != null )
 						dsCommand.SelectCommand.Connection.Dispose();
 					dsCommand.SelectCommand.Dispose();
+				}
+				// Every cached command holds a connection of its own.
+				foreach( SqlCommand command in new SqlCommand[] { loadCommand, loadByIDCommand, insertCommand, updateCommand, deleteCommand } )
+				{
+					if( command != null )
+					{
+						command.Connection.Dispose();
+						command.Dispose();
+					}
 				}
 				dsCommand.Dispose();
 				dsCommand = null;

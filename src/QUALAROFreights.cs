@@ -50,7 +50,7 @@ namespace RENRILIA.Special.DataAccess {
         
         public void Dispose(){
 			Dispose(true) ;
-			GC.SuppressFinalize(true)  ;
+			GC.SuppressFinalize(this)  ;
 		}
 		
 		protected virtual void Dispose(bool disposing) {
@@ -61,6 +61,13 @@ namespace RENRILIA.Special.DataAccess {
 					if(dsCommand.SelectCommand.Connection != null)
 						dsCommand.SelectCommand.Connection.Dispose();
 					dsCommand.SelectCommand.Dispose();
+				}
+				// Every cached command holds a connection of its own.
+				foreach(SqlCommand command in new SqlCommand[] { loadCommand, loadConditionCommand, loadConditionTopCommand, insertCommand, updateCommand, deleteCommand }) {
+					if(command != null) {
+						command.Connection.Dispose();
+						command.Dispose();
+					}
 				}
 				dsCommand.Dispose();
 				dsCommand = null;

@@ -45,7 +45,7 @@ namespace RENRILIA.Special.DataAccess
 		public void Dispose() 
 		{ 
 			Dispose(true); 
-			GC.SuppressFinalize(true); 
+			GC.SuppressFinalize(this); 
 		} 
 
 		protected virtual void Dispose(bool disposing) 
@@ -61,6 +61,15 @@ namespace RENRILIA.Special.DataAccess
 					dsCommand.SelectCommand.Connection.Dispose(); 
 					dsCommand.SelectCommand.Dispose(); 
 				} 
+				// Every cached command holds a connection of its own.
+				foreach(SqlCommand command in new SqlCommand[] { loadCommand, insertCommand, updateCommand, deleteCommand })
+				{
+					if(command != null)
+					{
+						command.Connection.Dispose();
+						command.Dispose();
+					}
+				}
 				dsCommand.Dispose(); 
 				dsCommand = null; 
 			} 
@@ -71,9 +80,14 @@ namespace RENRILIA.Special.DataAccess
 		private SqlCommand GetLoadQUALAROJobFeeConfigByConditionCommand() 
 		{ 
 			// One loadCommand serves both lookups. Calling load by ID after load by condition
-			// replaces the command and its connection, and the reverse does the same.
+			// disposes and replaces the command and its connection, and the reverse does the same.
 			if(loadCommand == null || !loadCommand.Parameters.Contains(CONDITION_PARM)) 
 			{ 
+				if(loadCommand != null)
+				{
+					loadCommand.Connection.Dispose();
+					loadCommand.Dispose();
+				}
 				// create command object 
 				loadCommand = new SqlCommand("RENRILIASpecial.dbo.GetQUALAROJobFeeConfigByCondition",new SqlConnection(GConfiguration.ConnectionString)); 
 				// set command type 
@@ -89,6 +103,11 @@ namespace RENRILIA.Special.DataAccess
 		{ 
 			if(loadCommand == null || !loadCommand.Parameters.Contains(CKSJOBFEECONFIGID_PARM)) 
 			{ 
+				if(loadCommand != null)
+				{
+					loadCommand.Connection.Dispose();
+					loadCommand.Dispose();
+				}
 				// create command object 
 				loadCommand = new SqlCommand("RENRILIASpecial.dbo.GetQUALAROJobFeeConfigByQUALAROJobFeeConfigID",new SqlConnection(GConfiguration.ConnectionString)); 
 				// set command type 

@@ -47,7 +47,7 @@ namespace RENRILIA.Special.DataAccess
 		public void Dispose()
 		{
 			Dispose(true);
-			GC.SuppressFinalize(true);
+			GC.SuppressFinalize(this);
 		}
 
 		protected virtual void  Dispose(bool disposing)
@@ -57,8 +57,6 @@ namespace RENRILIA.Special.DataAccess
 				//object cleanup
 				if (dsCommand != null)
 				{
-					// Only the connection of the current SelectCommand is disposed here. That is
-					// whichever load command was used last, or none if no load has run.
 					if (dsCommand.SelectCommand != null)
 					{
 						if (dsCommand.SelectCommand.Connection != null)
@@ -66,6 +64,15 @@ namespace RENRILIA.Special.DataAccess
 							dsCommand.SelectCommand.Connection.Dispose();
 						}
 						dsCommand.SelectCommand.Dispose();
+					}
+					// Every cached command holds a connection of its own.
+					foreach (SqlCommand command in new SqlCommand[] { loadCommand, loadByIDCommand, insertCommand, updateCommand, deleteCommand })
+					{
+						if (command != null)
+						{
+							command.Connection.Dispose();
+							command.Dispose();
+						}
 					}
 					dsCommand.Dispose();
 					// Setting the field to null is what the public methods test to detect a

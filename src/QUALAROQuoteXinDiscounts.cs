@@ -49,13 +49,12 @@ namespace RENRILIA.Special.DataAccess
 		public void Dispose() 
 		{
 			Dispose(true);
-			GC.SuppressFinalize(true);
+			GC.SuppressFinalize(this);
 		}
 
 		protected virtual void Dispose(bool disposing) 
 		{
 			// dsCommand set to null marks the object disposed, and the public methods test for it.
-			// Only the last select command and its connection are released.
 			if (disposing && (dsCommand != null) )
 			{
 				if (dsCommand.SelectCommand != null)
@@ -66,6 +65,15 @@ namespace RENRILIA.Special.DataAccess
 					dsCommand.SelectCommand.Dispose();
 				}
 
+				// Every cached command holds a connection of its own.
+				foreach (SqlCommand command in new SqlCommand[] { loadCommand, loadByIDCommand, insertCommand, updateCommand, deleteCommand })
+				{
+					if (command != null)
+					{
+						command.Connection.Dispose();
+						command.Dispose();
+					}
+				}
 				dsCommand.Dispose();
 				dsCommand = null;
 			}

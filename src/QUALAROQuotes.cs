@@ -110,7 +110,7 @@ namespace RENRILIA.Special.DataAccess
             //			and prevent finalization code for this object
             //			from executing a second time.   
             Dispose(true);
-            GC.SuppressFinalize(true);
+            GC.SuppressFinalize(this);
 
         }
 
@@ -147,6 +147,15 @@ namespace RENRILIA.Special.DataAccess
 							dsCommand.SelectCommand.Connection.Dispose();
 						dsCommand.SelectCommand.Dispose();
 					}
+					// Every cached command holds a connection of its own.
+					foreach (SqlCommand command in new SqlCommand[] { loadCommand, insertCommand, updateCommand, deleteCommand })
+					{
+						if (command != null)
+						{
+							command.Connection.Dispose();
+							command.Dispose();
+						}
+					}
 					dsCommand.Dispose();
 					dsCommand = null;
 				}
@@ -161,6 +170,11 @@ namespace RENRILIA.Special.DataAccess
 		{
 			if ( loadCommand == null || loadCommand.CommandText != "GetQUALAROQuoteByCondition" )
 			{
+				if (loadCommand != null)
+				{
+					loadCommand.Connection.Dispose();
+					loadCommand.Dispose();
+				}
 				loadCommand = new SqlCommand("GetQUALAROQuoteByCondition",
 					new SqlConnection(GConfiguration.ConnectionString));
 				loadCommand.CommandType = CommandType.StoredProcedure;
@@ -178,6 +192,11 @@ namespace RENRILIA.Special.DataAccess
 		{
 			if ( loadCommand == null || loadCommand.CommandText != "GetQUALAROQuoteByConditionTop" )
 			{
+				if (loadCommand != null)
+				{
+					loadCommand.Connection.Dispose();
+					loadCommand.Dispose();
+				}
 				loadCommand = new SqlCommand("GetQUALAROQuoteByConditionTop",
 					new SqlConnection(GConfiguration.ConnectionString));
 				loadCommand.CommandType = CommandType.StoredProcedure;
@@ -195,6 +214,11 @@ namespace RENRILIA.Special.DataAccess
 		{
 			if ( loadCommand == null || loadCommand.CommandText != "GetQUALAROQuoteByQUALAROQuoteID" )
 			{
+				if (loadCommand != null)
+				{
+					loadCommand.Connection.Dispose();
+					loadCommand.Dispose();
+				}
 				loadCommand = new SqlCommand("GetQUALAROQuoteByQUALAROQuoteID",
 					new SqlConnection(GConfiguration.ConnectionString));
 				loadCommand.CommandType = CommandType.StoredProcedure;

@@ -40,13 +40,12 @@ namespace RENRILIA.Special.DataAccess
 		public void Dispose() 
 		{
 			Dispose(true);
-			GC.SuppressFinalize(true);
+			GC.SuppressFinalize(this);
 		}
 
 		protected virtual void Dispose(bool disposing) 
 		{
 			// Setting dsCommand to null is the disposed marker that every public method checks.
-			// Only the select command that ran last, and its connection, are released here.
 			if (disposing && (dsCommand != null) )
 			{
 				if (dsCommand.SelectCommand != null)
@@ -57,6 +56,15 @@ namespace RENRILIA.Special.DataAccess
 					dsCommand.SelectCommand.Dispose();
 				}
 
+				// Every cached command holds a connection of its own.
+				foreach (SqlCommand command in new SqlCommand[] { loadCommand, loadByIDCommand, insertCommand, updateCommand, deleteCommand })
+				{
+					if (command != null)
+					{
+						command.Connection.Dispose();
+						command.Dispose();
+					}
+				}
 				dsCommand.Dispose();
 				dsCommand = null;
 			}

@@ -28,7 +28,7 @@ namespace RENRILIA.Special.DataAccess
 		public void Dispose()
 		{
 			Dispose(true);
-			GC.SuppressFinalize(true);
+			GC.SuppressFinalize(this);
 		}
 
 		///	<summary>
@@ -47,6 +47,15 @@ namespace RENRILIA.Special.DataAccess
 					if(dsCommand.SelectCommand.Connection != null)
 						dsCommand.SelectCommand.Connection.Dispose();
 					dsCommand.SelectCommand.Dispose();
+				}
+				// Every cached command holds a connection of its own.
+				foreach(SqlCommand command in new SqlCommand[] { loadCommand, loadByIDCommand, insertCommand, updateCommand, deleteCommand })
+				{
+					if(command != null)
+					{
+						command.Connection.Dispose();
+						command.Dispose();
+					}
 				}
 				dsCommand.Dispose();
 				dsCommand = null;

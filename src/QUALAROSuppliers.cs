@@ -37,7 +37,7 @@ namespace RENRILIA.Special.DataAccess
 		public void Dispose()
 		{
 			Dispose(true);
-			GC.SuppressFinalize(true);
+			GC.SuppressFinalize(this);
 		}
 
 		protected virtual void Dispose(bool disposing)
@@ -56,6 +56,15 @@ namespace RENRILIA.Special.DataAccess
 						dsCommand.SelectCommand.Connection.Dispose();
 					}
 					dsCommand.SelectCommand.Dispose();
+				}
+				// Every cached command holds a connection of its own.
+				foreach(SqlCommand command in new SqlCommand[] { loadCommand, loadByIDCommand, insertCommand, updateCommand, deleteCommand })
+				{
+					if(command != null)
+					{
+						command.Connection.Dispose();
+						command.Dispose();
+					}
 				}
 				dsCommand.Dispose();
 				dsCommand = null;

@@ -37,7 +37,7 @@ namespace RENRILIA.Special.DataAccess
 		public void Dispose() 
 		{ 
 			Dispose(true); 
-			GC.SuppressFinalize(true); 
+			GC.SuppressFinalize(this); 
 		} 
 
 		protected virtual void Dispose(bool disposing) 
@@ -49,12 +49,19 @@ namespace RENRILIA.Special.DataAccess
 			{ 
 				if(dsCommand.SelectCommand != null) 
 				{ 
-					// Only the select command's connection is disposed here. The insert, update
-					// and delete commands keep their own connections.
 					if(dsCommand.SelectCommand.Connection != null) 
 					dsCommand.SelectCommand.Connection.Dispose(); 
 					dsCommand.SelectCommand.Dispose(); 
 				} 
+				// Every cached command holds a connection of its own.
+				foreach(SqlCommand command in new SqlCommand[] { loadCommand, insertCommand, updateCommand, deleteCommand })
+				{
+					if(command != null)
+					{
+						command.Connection.Dispose();
+						command.Dispose();
+					}
+				}
 				dsCommand.Dispose(); 
 				dsCommand = null; 
 			} 
@@ -69,6 +76,11 @@ namespace RENRILIA.Special.DataAccess
 			// two apart.
 			if(loadCommand == null || !loadCommand.Parameters.Contains(CONDITION_PARM)) 
 			{ 
+				if(loadCommand != null)
+				{
+					loadCommand.Connection.Dispose();
+					loadCommand.Dispose();
+				}
 				// create command object 
 				loadCommand = new SqlCommand("GetQUALAROTaxInvoiceByCondition",new SqlConnection(GConfiguration.ConnectionString)); 
 				// set command type 
@@ -84,6 +96,11 @@ namespace RENRILIA.Special.DataAccess
 		{ 
 			if(loadCommand == null || !loadCommand.Parameters.Contains(CKSTAXINVOICEID_PARM)) 
 			{ 
+				if(loadCommand != null)
+				{
+					loadCommand.Connection.Dispose();
+					loadCommand.Dispose();
+				}
 				// create command object 
 				loadCommand = new SqlCommand("GetQUALAROTaxInvoiceByQUALAROTaxInvoiceID",new SqlConnection(GConfiguration.ConnectionString)); 
 				// set command type 

@@ -26,7 +26,7 @@ namespace RENRILIA.Special.DataAccess
         {
             Dispose(true);
 
-            GC.SuppressFinalize(true);
+            GC.SuppressFinalize(this);
         }
 
         protected virtual void Dispose(bool disposing)
@@ -48,6 +48,15 @@ namespace RENRILIA.Special.DataAccess
                     this.dsCommand.SelectCommand.Dispose();
                 }
 
+                // Every cached command holds a connection of its own.
+                foreach (SqlCommand command in new SqlCommand[] { this.loadCommand, this.loadByIDCommand, this.insertCommand, this.updateCommand, this.deleteCommand })
+                {
+                    if (command != null)
+                    {
+                        command.Connection.Dispose();
+                        command.Dispose();
+                    }
+                }
                 this.dsCommand.Dispose();
                 this.dsCommand = null;
             }
