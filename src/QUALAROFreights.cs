@@ -315,7 +315,8 @@ namespace RENRILIA.Special.DataAccess {
 			}
 
 			if (cksfreightData.HasErrors) {
-				cksfreightData.Tables["QUALAROFreight"].GetErrors()[0].ClearErrors();
+				foreach(DataRow dr in cksfreightData.Tables["QUALAROFreight"].GetErrors())
+					dr.ClearErrors();
 				return false;
 			}
 			else {

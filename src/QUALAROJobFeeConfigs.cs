@@ -320,12 +320,13 @@ namespace RENRILIA.Special.DataAccess
 				throw ex; 
 			} 
 
-			// The rows are accepted only when none has errors. If one does, the first erring row's
+			// The rows are accepted only when none has errors. If one does, the erring rows'
 			// errors are cleared, false is returned, and all changes stay pending so they can be
 			// saved again.
 			if(cksjobfeeconfigData.HasErrors) 
 			{ 
-				cksjobfeeconfigData.Tables["QUALAROJobFeeConfig"].GetErrors()[0].ClearErrors(); 
+				foreach(DataRow dr in cksjobfeeconfigData.Tables["QUALAROJobFeeConfig"].GetErrors())
+					dr.ClearErrors();
 				return false; 
 			} 
 			else 

@@ -358,11 +358,12 @@ namespace RENRILIA.Special.DataAccess
 				throw(e);
 			}
 
-			// Returns false when the data set reports row errors after Update. Only the errors on
-			// the first row returned by GetErrors are cleared before returning.
+			// Returns false when the data set reports row errors after Update. The errors of
+			// every row returned by GetErrors are cleared before returning.
 			if (cksquotedetailData.HasErrors)
 			{
-				cksquotedetailData.Tables["QUALAROQuoteDetail"].GetErrors()[0].ClearErrors();
+				foreach (DataRow dr in cksquotedetailData.Tables["QUALAROQuoteDetail"].GetErrors())
+					dr.ClearErrors();
 				return false;
 			}
 			else

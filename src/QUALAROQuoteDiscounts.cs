@@ -258,7 +258,8 @@ namespace RENRILIA.Special.DataAccess
 			}
 			if(cksquotediscountData.HasErrors) 
 			{
-				cksquotediscountData.Tables["QUALAROQuoteDiscount"].GetErrors()[0].ClearErrors();
+				foreach(DataRow dr in cksquotediscountData.Tables["QUALAROQuoteDiscount"].GetErrors())
+					dr.ClearErrors();
 				return false;
 			}
 			else 

@@ -317,11 +317,12 @@ namespace RENRILIA.Special.DataAccess
 				throw(e);
 			}
 			
-			// If any row carries an error, the first erroring row's errors are cleared and false
+			// If any row carries an error, the erroring rows' errors are cleared and false
 			// is returned. Changes are left pending because AcceptChanges is skipped.
 			if (cksquotexindiscountData.HasErrors) 
 			{
-				cksquotexindiscountData.Tables["QUALAROQuoteXinDiscount"].GetErrors()[0].ClearErrors();
+				foreach (DataRow dr in cksquotexindiscountData.Tables["QUALAROQuoteXinDiscount"].GetErrors())
+					dr.ClearErrors();
 				return false;
 			}
 			// Resets all rows to Unchanged, so a repeat call sends nothing.

@@ -498,7 +498,8 @@ namespace RENRILIA.Special.DataAccess
 
             if (cksquoteData.HasErrors)
             {
-                cksquoteData.Tables["QUALAROQuote"].GetErrors()[0].ClearErrors();
+                foreach (DataRow dr in cksquoteData.Tables["QUALAROQuote"].GetErrors())
+                    dr.ClearErrors();
                 return false;
             }
             else

@@ -269,11 +269,12 @@ namespace RENRILIA.Special.DataAccess
 				throw(e);
 			}
 			
-			// When a row carries an error, only the first erroring row is cleared and false is
+			// When a row carries an error, the erroring rows are cleared and false is
 			// returned with no AcceptChanges. The pending changes stay in place for a retry.
 			if (ckssuppliercontractData.HasErrors) 
 			{
-				ckssuppliercontractData.Tables["QUALAROSupplierContract"].GetErrors()[0].ClearErrors();
+				foreach (DataRow dr in ckssuppliercontractData.Tables["QUALAROSupplierContract"].GetErrors())
+					dr.ClearErrors();
 				return false;
 			}
 			// This marks all rows Unchanged so a later save does not send them again.

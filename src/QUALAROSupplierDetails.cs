@@ -275,7 +275,8 @@ namespace RENRILIA.Special.DataAccess
 			}
 			if (ckssupplierdetailData.HasErrors)
 			{
-				ckssupplierdetailData.Tables["QUALAROSupplierDetail"].GetErrors()[0].ClearErrors();
+				foreach(DataRow dr in ckssupplierdetailData.Tables["QUALAROSupplierDetail"].GetErrors())
+					dr.ClearErrors();
 				return false;
 			}
 			else

@@ -243,7 +243,8 @@ namespace RENRILIA.Special.DataAccess
 			}
 			if(ckssupplierData.HasErrors) 
 			{
-				ckssupplierData.Tables["QUALAROSupplier"].GetErrors()[0].ClearErrors();
+				foreach(DataRow dr in ckssupplierData.Tables["QUALAROSupplier"].GetErrors())
+					dr.ClearErrors();
 				return false;
 			}
 			else 

@@ -283,12 +283,13 @@ namespace RENRILIA.Special.DataAccess
 				throw ex; 
 			} 
 
-			// HasErrors is true when a row failed to save without the exception being raised. Only
-			// the first row with errors has them cleared, and changes are not accepted, so the
+			// HasErrors is true when a row failed to save without the exception being raised. The
+			// rows with errors have them cleared, and changes are not accepted, so the
 			// rows stay pending.
 			if(ckstaxinvoiceData.HasErrors) 
 			{ 
-				ckstaxinvoiceData.Tables["QUALAROTaxInvoice"].GetErrors()[0].ClearErrors(); 
+				foreach(DataRow dr in ckstaxinvoiceData.Tables["QUALAROTaxInvoice"].GetErrors())
+					dr.ClearErrors();
 				return false; 
 			} 
 			else 

@@ -278,7 +278,8 @@ namespace RENRILIA.Special.DataAccess
 
             if (cksvesselscheduleData.HasErrors)
             {
-                cksvesselscheduleData.Tables["QUALAROVesselSchedule"].GetErrors()[0].ClearErrors();
+                foreach (DataRow dr in cksvesselscheduleData.Tables["QUALAROVesselSchedule"].GetErrors())
+                    dr.ClearErrors();
                 return false;
             }
 

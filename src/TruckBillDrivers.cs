@@ -251,7 +251,8 @@ namespace RENRILIA.Special.DataAccess
 			}
 			if (truckbilldriverData.HasErrors)
 			{
-				truckbilldriverData.Tables["TruckBillDriver"].GetErrors()[0].ClearErrors();
+				foreach(DataRow dr in truckbilldriverData.Tables["TruckBillDriver"].GetErrors())
+					dr.ClearErrors();
 				return false;
 			}
 			else

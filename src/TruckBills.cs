@@ -442,7 +442,8 @@ namespace RENRILIA.Special.DataAccess
 
 			if (truckbillData.HasErrors)
 			{
-				truckbillData.Tables["TruckBill"].GetErrors()[0].ClearErrors();
+				foreach (DataRow dr in truckbillData.Tables["TruckBill"].GetErrors())
+					dr.ClearErrors();
 				return false;
 			}
 

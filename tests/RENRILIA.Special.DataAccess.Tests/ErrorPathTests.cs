@@ -121,7 +121,7 @@ namespace RENRILIA.Special.DataAccess.Tests
 				Assert.False(a.Update(c, data));
 
 				Assert.False(rows[0].HasErrors);
-				Assert.Equal(name != "CKSBLs", rows[1].HasErrors);
+				Assert.False(rows[1].HasErrors);
 				Assert.Equal(DataRowState.Added, other.Rows[0].RowState);
 			}
 			Assert.Equal(3, a.Load(keys).Rows.Count);
