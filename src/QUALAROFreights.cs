@@ -9,7 +9,7 @@ namespace RENRILIA.Special.DataAccess {
     public class QUALAROFreights : IDisposable {
 		
 		private SqlDataAdapter dsCommand  ;
-		private SqlCommand loadCommand = null;
+		private SqlCommand loadByIDCommand = null;
 		private SqlCommand loadConditionCommand = null;
 		private SqlCommand loadConditionTopCommand = null;
 		private SqlCommand insertCommand = null;
@@ -63,7 +63,7 @@ namespace RENRILIA.Special.DataAccess {
 					dsCommand.SelectCommand.Dispose();
 				}
 				// Every cached command holds a connection of its own.
-				foreach(SqlCommand command in new SqlCommand[] { loadCommand, loadConditionCommand, loadConditionTopCommand, insertCommand, updateCommand, deleteCommand }) {
+				foreach(SqlCommand command in new SqlCommand[] { loadByIDCommand, loadConditionCommand, loadConditionTopCommand, insertCommand, updateCommand, deleteCommand }) {
 					if(command != null) {
 						command.Connection.Dispose();
 						command.Dispose();
@@ -97,13 +97,13 @@ namespace RENRILIA.Special.DataAccess {
 		}
 				
 		private SqlCommand GetLoadQUALAROFreightByQUALAROFreightIDCommand() {
-			if(loadCommand == null) {
-				loadCommand = new SqlCommand("RENRILIASpecial.dbo.GetQUALAROFreightByQUALAROFreightID", new SqlConnection(GConfiguration.ConnectionString)) ;
-				loadCommand.CommandType = CommandType.StoredProcedure ;
-				loadCommand.Parameters.Add(new SqlParameter(CKSFREIGHTID_PARM, SqlDbType.NVarChar, 20) ) ;
+			if(loadByIDCommand == null) {
+				loadByIDCommand = new SqlCommand("RENRILIASpecial.dbo.GetQUALAROFreightByQUALAROFreightID", new SqlConnection(GConfiguration.ConnectionString)) ;
+				loadByIDCommand.CommandType = CommandType.StoredProcedure ;
+				loadByIDCommand.Parameters.Add(new SqlParameter(CKSFREIGHTID_PARM, SqlDbType.NVarChar, 20) ) ;
 
 			}
-			return loadCommand ;
+			return loadByIDCommand ;
 		}
 
 		private SqlCommand GetInsertCommand() {
@@ -245,18 +245,18 @@ namespace RENRILIA.Special.DataAccess {
 				throw new ObjectDisposedException(GetType().FullName) ;
 			}
 
-			QUALAROFreightData cksfreightDataD = new QUALAROFreightData() ;
+			QUALAROFreightData cksfreightData = new QUALAROFreightData() ;
 			dsCommand.SelectCommand = GetLoadQUALAROFreightByConditionCommand();
 			dsCommand.SelectCommand.Parameters[CONDITION_PARM].Value = condition;
 			try {
-				dsCommand.Fill(cksfreightDataD, "QUALAROFreight");
+				dsCommand.Fill(cksfreightData, "QUALAROFreight");
 			}
 			catch(Exception ex) {			
 				string info = "QUALAROFreights.LoadQUALAROFreightByCondition:condition=" + condition + ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(info);
 				throw ex;
 			}
-			return cksfreightDataD ;
+			return cksfreightData ;
 		}
 		
 		public QUALAROFreightData LoadQUALAROFreightByConditionTop(string condition)  {
@@ -264,18 +264,18 @@ namespace RENRILIA.Special.DataAccess {
 				throw new ObjectDisposedException(GetType().FullName) ;
 			}
 
-			QUALAROFreightData cksfreightDataD = new QUALAROFreightData() ;
+			QUALAROFreightData cksfreightData = new QUALAROFreightData() ;
 			dsCommand.SelectCommand = GetLoadQUALAROFreightByConditionTopCommand();
 			dsCommand.SelectCommand.Parameters[CONDITION_PARM].Value = condition;
 			try {
-				dsCommand.Fill(cksfreightDataD, "QUALAROFreight");
+				dsCommand.Fill(cksfreightData, "QUALAROFreight");
 			}
 			catch(Exception ex) {			
 				string info = "QUALAROFreights.LoadQUALAROFreightByConditionTop:condition=" + condition + ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(info);
 				throw ex;
 			}
-			return cksfreightDataD ;
+			return cksfreightData ;
 		}
 		
 		public QUALAROFreightData LoadQUALAROFreightByQUALAROFreightID(string cksfreightID)  {
