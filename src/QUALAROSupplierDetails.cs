@@ -14,7 +14,7 @@ namespace RENRILIA.Special.DataAccess
 	public class QUALAROSupplierDetails : IDisposable
 	{
 		///	<summary>
-        ///	__TableName__TableAdapter Default Constructor
+        ///	QUALAROSupplierDetails Default Constructor
 		///	</summary>
 		public QUALAROSupplierDetails()
 		{
@@ -202,12 +202,12 @@ namespace RENRILIA.Special.DataAccess
 				  throw new ObjectDisposedException(this.GetType().FullName);
 			}
 
-			QUALAROSupplierDetailData tbveh = new QUALAROSupplierDetailData();
+			QUALAROSupplierDetailData ckssupplierdetailData = new QUALAROSupplierDetailData();
 			dsCommand.SelectCommand = GetLoadQUALAROSupplierDetailByConditionCommand();
 			dsCommand.SelectCommand.Parameters[CONDITION_PARM].Value = condition;
 			try
 			{
-            dsCommand.Fill(tbveh, "QUALAROSupplierDetail");
+            dsCommand.Fill(ckssupplierdetailData, "QUALAROSupplierDetail");
 			}
 			catch (Exception err)
 			{
@@ -216,7 +216,7 @@ namespace RENRILIA.Special.DataAccess
 				throw err;
 			}
 
-			return tbveh;
+			return ckssupplierdetailData;
 		}
 
 		///	<summary>
@@ -232,12 +232,12 @@ namespace RENRILIA.Special.DataAccess
 				  throw new ObjectDisposedException(this.GetType().FullName);
 			}
 
-			QUALAROSupplierDetailData tbveh = new QUALAROSupplierDetailData();
+			QUALAROSupplierDetailData ckssupplierdetailData = new QUALAROSupplierDetailData();
 			dsCommand.SelectCommand = GetLoadQUALAROSupplierDetailByQUALAROSupplierDetailIDCommand();
 			dsCommand.SelectCommand.Parameters[CKSSUPPLIERDETAILID_PARM].Value = ckssupplierdetailID;
 			try
 			{
-            dsCommand.Fill(tbveh, "QUALAROSupplierDetail");
+            dsCommand.Fill(ckssupplierdetailData, "QUALAROSupplierDetail");
 			}
 			catch (Exception err)
 			{
@@ -246,7 +246,7 @@ namespace RENRILIA.Special.DataAccess
 				throw err;
 			}
 
-			return tbveh;
+			return ckssupplierdetailData;
 		}
 		///	<summary>
 		/// Update a QUALAROSupplierDetailDataTable.

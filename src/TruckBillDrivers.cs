@@ -14,7 +14,7 @@ namespace RENRILIA.Special.DataAccess
 	public class TruckBillDrivers : IDisposable
 	{
 		///	<summary>
-        ///	__TableName__TableAdapter Default Constructor
+        ///	TruckBillDrivers Default Constructor
 		///	</summary>
 		public TruckBillDrivers()
 		{
@@ -178,12 +178,12 @@ namespace RENRILIA.Special.DataAccess
 				  throw new ObjectDisposedException(this.GetType().FullName);
 			}
 
-			TruckBillDriverData tbveh = new TruckBillDriverData();
+			TruckBillDriverData truckbilldriverData = new TruckBillDriverData();
 			dsCommand.SelectCommand = GetLoadTruckBillDriverByConditionCommand();
 			dsCommand.SelectCommand.Parameters[CONDITION_PARM].Value = condition;
 			try
 			{
-            dsCommand.Fill(tbveh, "TruckBillDriver");
+            dsCommand.Fill(truckbilldriverData, "TruckBillDriver");
 			}
 			catch (Exception err)
 			{
@@ -192,7 +192,7 @@ namespace RENRILIA.Special.DataAccess
 				throw err;
 			}
 
-			return tbveh;
+			return truckbilldriverData;
 		}
 
 		///	<summary>
@@ -208,12 +208,12 @@ namespace RENRILIA.Special.DataAccess
 				  throw new ObjectDisposedException(this.GetType().FullName);
 			}
 
-			TruckBillDriverData tbveh = new TruckBillDriverData();
+			TruckBillDriverData truckbilldriverData = new TruckBillDriverData();
 			dsCommand.SelectCommand = GetLoadTruckBillDriverByTruckBillDriverIDCommand();
 			dsCommand.SelectCommand.Parameters[TRUCKBILLDRIVERID_PARM].Value = truckbilldriverID;
 			try
 			{
-            dsCommand.Fill(tbveh, "TruckBillDriver");
+            dsCommand.Fill(truckbilldriverData, "TruckBillDriver");
 			}
 			catch (Exception err)
 			{
@@ -222,7 +222,7 @@ namespace RENRILIA.Special.DataAccess
 				throw err;
 			}
 
-			return tbveh;
+			return truckbilldriverData;
 		}
 		///	<summary>
 		/// Update a TruckBillDriverDataTable.
